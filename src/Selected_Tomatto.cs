@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System.Collections;
+
+public class Selected_Tomatto : MonoBehaviour {
+	
+	public static bool IsClicked = false ;
+    public GameObject[] TomattoArray;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		 
+		if (CameraTouch.IsHitted) {
+            Debug.Log("HITTED"+CameraTouch.IsHitted);
+			if (!IsClicked) {
+				IsClicked = true;
+				if (Spawner.SelectedTool == Spawner.Egg) {
+					TomattoArray[Spawner.hitsOnGullu].SetActive(true);
+				}
+			}
+		}
+		
+	}
+	
+	IEnumerator MyMethod(float wait){
+		yield return new WaitForSeconds(wait);
+		for(int i=0;i<Spawner.hitsOnGullu;i++)
+		{
+			TomattoArray[Spawner.hitsOnGullu-1].SetActive(false);
+		}
+	}
+}
