@@ -103,7 +103,7 @@ public class Gullu : MonoBehaviour {
 		  
 		  else if (Spawner.SelectedTool == Spawner.Stone) {
 				if (MainMenu.Vol) {
-                    audio.PlayOneShot (AudioJutta);
+                    audio.PlayOneShot (AudioStone);
                }
                StoneArray [Spawner.hitsOnGullu - 1].SetActive (true);
                StartCoroutine(MyMethod (0.5f));
