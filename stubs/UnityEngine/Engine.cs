@@ -17,7 +17,7 @@ namespace UnityEngine {
 		internal static List<GameObject> objects = new List<GameObject>();
 		static List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
 		static int frame;
-		static double time => frame * 0.02;
+		static double time => frame * (double)Time.deltaTime;
 
 		public static IEnumerable<GameObject> Active => objects.Where(o => o.active);
 
