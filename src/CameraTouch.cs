@@ -91,8 +91,7 @@ public class CameraTouch : MonoBehaviour {
 				powerIndex = 0;
 			}
 			GUI.Box(new Rect(originalWidth - 150,70,132,35),powerTexture[powerIndex],btnEmpty);
-            int movIdx = Spawner.hitsOnGullu/2;
-            GUI.Box(new Rect(0,0,170,183),moveTexture[movIdx],btnEmpty);
+            GUI.Box(new Rect(0,0,170,183),moveTexture[Spawner.hitsOnGullu/2],btnEmpty);
 			GUI.Label(new Rect(0,30, 110, 145),Spawner.hitsOnGullu+"",labelStyle);
 		}
 		
