@@ -85,20 +85,20 @@ public class Gullu : MonoBehaviour {
                     audio.PlayOneShot (AudioJutta);
                }
                JuttiArray [Spawner.hitsOnGullu - 1].SetActive (true);
-               StartCoroutine(MyMethod (0.7f));
+               StartCoroutine(HideTool (0.7f));
 
           } else if (Spawner.SelectedTool == Spawner.Egg) {
                if (MainMenu.Vol) {
                     audio.PlayOneShot (AudioEgg);
                }
                EggArray [Spawner.hitsOnGullu - 1].SetActive (true);
-               StartCoroutine(MyMethod (0.5f));
+               StartCoroutine(HideTool (0.5f));
           } else if (Spawner.SelectedTool == Spawner.Stike) {
 				if (MainMenu.Vol) {
                     audio.PlayOneShot (AudioStike);
                }
                StickArray [Spawner.hitsOnGullu - 1].SetActive (true);
-               StartCoroutine(MyMethod (0.4f));
+               StartCoroutine(HideTool (0.4f));
           }
 		  
 		  else if (Spawner.SelectedTool == Spawner.Stone) {
@@ -106,7 +106,7 @@ public class Gullu : MonoBehaviour {
                     audio.PlayOneShot (AudioStone);
                }
                StoneArray [Spawner.hitsOnGullu - 1].SetActive (true);
-               StartCoroutine(MyMethod (0.5f));
+               StartCoroutine(HideTool (0.5f));
           }
 		  
 		  else if (Spawner.SelectedTool == Spawner.Punch) {
@@ -114,18 +114,18 @@ public class Gullu : MonoBehaviour {
                     audio.PlayOneShot (AudioPunch);
                }
                PunchArray [Spawner.hitsOnGullu - 1].SetActive (true);
-               StartCoroutine(MyMethod (0.5f));
+               StartCoroutine(HideTool (0.5f));
           }
 		  else if (Spawner.SelectedTool == Spawner.Tommato) {
 				if (MainMenu.Vol) {
                     audio.PlayOneShot (AudioTommato);
                }
                TomattoArray [Spawner.hitsOnGullu - 1].SetActive (true);
- 			   StartCoroutine(MyMethod(0.7f));
+ 			   StartCoroutine(HideTool(0.7f));
           }
      }
 	
-	IEnumerator MyMethod(float wait){
+	IEnumerator HideTool(float wait){
 		yield return new WaitForSeconds(wait);
 		for(int i=0;i<Spawner.hitsOnGullu;i++)
 		{

@@ -26,7 +26,7 @@ public class Selected_Jutti : MonoBehaviour {
 		
 	}
 	
-	IEnumerator MyMethod(float wait){
+	IEnumerator HideTool(float wait){
 		yield return new WaitForSeconds(wait);
 		for(int i=0;i<Spawner.hitsOnGullu;i++)
 		{

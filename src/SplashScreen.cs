@@ -16,10 +16,10 @@ public class SplashScreen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		StartCoroutine(MyMethod(2.0f));
+		StartCoroutine(LoadMenu(2.0f));
 	}
 	
-	IEnumerator MyMethod(float wait){
+	IEnumerator LoadMenu(float wait){
 		yield return new WaitForSeconds(wait);
 		Application.LoadLevel("Menu");
 	}
