@@ -29,7 +29,7 @@ public class Gullu : MonoBehaviour {
 		GameObject[] gulluArray = GameObject.FindGameObjectsWithTag("gullu");
 		if (CameraTouch.IsHitted) {
 			GulluAction();
-			SetectedObject();
+			SelectedObject();
 			CameraTouch.IsHitted =false;
 			isHitEnabled = false;
 			StartCoroutine(HitLogic(0.7f));
@@ -78,7 +78,7 @@ public class Gullu : MonoBehaviour {
 		}
 		}
 	}
-     void SetectedObject()
+     void SelectedObject()
      {
           if (Spawner.SelectedTool == Spawner.Jutti) {
                if (MainMenu.Vol) {
