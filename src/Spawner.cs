@@ -9,7 +9,7 @@ public class Spawner : MonoBehaviour
     public static int Punch = 4;
     public static int Egg = 5;
 	public static int Jutti = 0;
-    public static int SelectedTool = 0;
+    public static int SelectedTool = Jutti;
 
     public static bool IsTurnsUp = false;
     public static int hitsOnGullu = 0;
@@ -31,7 +31,7 @@ public class Spawner : MonoBehaviour
 		IsPoliceApear = false;
         IsTurnsUp = false;
         hitsOnGullu = 0;
-        SelectedTool = 0;
+        SelectedTool = Jutti;
     }
 	
 	void Update () {
