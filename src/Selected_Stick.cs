@@ -18,7 +18,7 @@ public class Selected_Stick : MonoBehaviour {
             Debug.Log("HITTED"+CameraTouch.IsHitted);
 			if (!IsClicked) {
 				IsClicked = true;
-				if (Spawner.SelectedTool == Spawner.Egg) {
+				if (Spawner.SelectedTool == Spawner.Stike) {
 					StickArray[Spawner.hitsOnGullu].SetActive(true);
 				}
 			}

@@ -18,7 +18,7 @@ public class Selected_Tomatto : MonoBehaviour {
             Debug.Log("HITTED"+CameraTouch.IsHitted);
 			if (!IsClicked) {
 				IsClicked = true;
-				if (Spawner.SelectedTool == Spawner.Egg) {
+				if (Spawner.SelectedTool == Spawner.Tommato) {
 					TomattoArray[Spawner.hitsOnGullu].SetActive(true);
 				}
 			}
