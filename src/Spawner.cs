@@ -63,8 +63,8 @@ public class Spawner : MonoBehaviour
 					if(MainMenu.Vol && !IsAudioPlaying){
 						IsAudioPlaying = true;
 						audio.PlayOneShot(AudioPolice);
-						StartCoroutine(PoliceLogic(2f));
 					}
+					StartCoroutine(PoliceLogic(2f));
 				}
 			} else if (hitsOnGullu == 9 || hitsOnGullu == 10) {
 			

@@ -116,6 +116,8 @@ public class JobTests {
 		Assert.Contains("sound AudioPolice", screens[0]);
 		Assert.Contains("policeSprite0", screens[0]);
 		Assert.DoesNotContain("police", screens[1]);
+		var soundOff = new[] { "wait 2", "click 950 100", "click 700 500" }.Concat(Hits(6)).Append(Gullu).Append("wait 2.1").Append("screen");
+		Assert.DoesNotContain("police", Screens(Play(soundOff.ToArray()))[0]);
 	}
 
 	[Fact]
@@ -149,12 +151,11 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void SoundOff_SilencesTheLevelKeepsThePoliceAndTheGameOverMusic() {
-		var output = Play(new[] { "wait 2", "click 950 100", "click 700 500" }.Concat(Hits(7)).Append("wait 2").Append("screen").Concat(Hits(3)).ToArray());
+	public void SoundOff_SilencesTheLevelAndTheGameOverMusic() {
+		var output = Play(new[] { "wait 2", "click 950 100", "click 700 500" }.Concat(Hits(10)).ToArray());
 		var level = output.Substring(output.IndexOf("level Level1"));
 		Assert.DoesNotContain("sound ", level);
 		Assert.DoesNotContain("music on", level);
-		Assert.Contains("policeSprite1", Screens(output)[0]);
 		Assert.Contains("level GameOver", level);
 	}
 }
